@@ -112,6 +112,7 @@ namespace SqlServer
 								close = !LogIn(w, session, packetSize);
 								break;
 							case Batch:
+								session.Parameters.Clear();
 								Execute(w, session, Encoding.Unicode.GetString(message, BitConverter.ToInt32(message, 0), message.Length - BitConverter.ToInt32(message, 0)), DoneToken);
 								break;
 							case Rpc:

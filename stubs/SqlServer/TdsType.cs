@@ -95,7 +95,12 @@ namespace SqlServer
 			else
 			{
 				t._length = r.ReadByte();
-				if (t._token == DecimalN || t._token == NumericN)
+				if (t._token == NumericN)
+				{
+					// SqlBulkCopy sends decimal columns as NUMERICN.
+					t._token = DecimalN;
+				}
+				if (t._token == DecimalN)
 				{
 					t._precision = r.ReadByte();
 					t._scale = r.ReadByte();
@@ -109,7 +114,7 @@ namespace SqlServer
 		/// </summary>
 		private bool LongLength
 		{
-			get { return _token == NVarChar || _token == VarChar || _token == Binary || _token == 0xEF || _token == 0xAF || _token == 0xA5; }
+			get { return _token == NVarChar || _token == VarChar || _token == Binary; }
 		}
 
 		public void WriteInfo(BinaryWriter w)
@@ -221,20 +226,18 @@ namespace SqlServer
 				}
 				data = r.ReadBytes(prefix);
 			}
-			int length = data.Length;
 			switch (_token)
 			{
-				case IntN:
-					return length == 8 ? BitConverter.ToInt64(data, 0) : length == 4 ? BitConverter.ToInt32(data, 0) : length == 2 ? (object)BitConverter.ToInt16(data, 0) : data[0];
+				case IntN: return data.Length == 8 ? BitConverter.ToInt64(data, 0) : (object)BitConverter.ToInt32(data, 0);
 				case BitN: return data[0] != 0;
-				case FloatN: return length == 8 ? BitConverter.ToDouble(data, 0) : BitConverter.ToSingle(data, 0);
+				case FloatN: return BitConverter.ToDouble(data, 0);
 				case DateTimeN:
 					return Epoch.AddDays(BitConverter.ToInt32(data, 0)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(data, 4) / 0.3));
-				case NVarChar: case 0xEF: return Encoding.Unicode.GetString(data);
-				case VarChar: case 0xAF: return Latin1.GetString(data);
-				case DecimalN: case NumericN:
+				case NVarChar: return Encoding.Unicode.GetString(data);
+				case VarChar: return Latin1.GetString(data);
+				case DecimalN:
 					int[] parts = new int[4];
-					for (int i = 0; i < (length - 1) / 4; i++)
+					for (int i = 0; i < (data.Length - 1) / 4; i++)
 					{
 						parts[i] = BitConverter.ToInt32(data, 1 + 4 * i);
 					}
