@@ -18,6 +18,7 @@ namespace dotSqlCopy.Tests
 			Assert.Equal(2, reloaded.GetConfigs().Rows.Count);
 			Assert.Equal("s3", reloaded.GetConfig("recette")["fromServer"]);
 			Assert.NotNull(reloaded.GetConfig("prod"));
+			Assert.Null(reloaded.GetConfig("absente"));
 		}
 	}
 }
