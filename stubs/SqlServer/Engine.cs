@@ -230,7 +230,7 @@ namespace SqlServer
 			foreach (DataColumn column in table.Columns)
 			{
 				bool text = column.DataType == typeof(string);
-				collations.Rows.Add(column.Ordinal + 1, column.ColumnName, text ? new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 } : null, text ? "SQL_Latin1_General_CP1_CI_AS" : null);
+				collations.Rows.Add(column.Ordinal + 1, column.ColumnName, text ? TdsType.Collation : null, text ? "SQL_Latin1_General_CP1_CI_AS" : null);
 			}
 			results.Add(new Result { Table = collations });
 		}

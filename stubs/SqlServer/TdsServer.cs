@@ -197,8 +197,7 @@ namespace SqlServer
 			}
 			else if (!_engine.Exists(session.Database))
 			{
-				Error(w, new SqlError(4060, "Cannot open database \"" + session.Database + "\" requested by the login. The login failed."));
-				Done(w, DoneToken, 0x02, 0);
+				Error(w, new SqlError(4060, "Cannot open database \"" + session.Database + "\" requested by the login. The login failed."), DoneToken);
 				return false;
 			}
 			byte[] program = Encoding.Unicode.GetBytes("SqlServer");
@@ -208,7 +207,9 @@ namespace SqlServer
 			w.Write(program);
 			w.Write(new byte[] { 11, 0, 0x0C, 0x38 });
 			EnvChange(w, 1, session.Database);
-			w.Write(new byte[] { 0xE3, 8, 0, 7, 5, 0x09, 0x04, 0xD0, 0x00, 0x34, 0 });
+			w.Write(new byte[] { 0xE3, 8, 0, 7, 5 });
+			w.Write(TdsType.Collation);
+			w.Write((byte)0);
 			EnvChange(w, 4, packetSize.ToString());
 			Done(w, DoneToken, 0, 0);
 			return true;
@@ -237,7 +238,10 @@ namespace SqlServer
 			w.Write(count);
 		}
 
-		private static void Error(BinaryWriter w, SqlError error)
+		/// <summary>
+		/// An ERROR token, then the DONE (or DONEPROC) that ends the reply with its error bit.
+		/// </summary>
+		private static void Error(BinaryWriter w, SqlError error, byte doneToken)
 		{
 			byte[] message = Encoding.Unicode.GetBytes(error.Message);
 			byte[] server = Encoding.Unicode.GetBytes("SqlServer");
@@ -252,6 +256,7 @@ namespace SqlServer
 			w.Write(server);
 			w.Write((byte)0);
 			w.Write(1);
+			Done(w, doneToken, 0x02, 0);
 		}
 
 		/// <summary>
@@ -271,8 +276,7 @@ namespace SqlServer
 			}
 			catch (SqlError error)
 			{
-				Error(w, error);
-				Done(w, doneToken, 0x02, 0);
+				Error(w, error, doneToken);
 			}
 		}
 
@@ -312,8 +316,7 @@ namespace SqlServer
 			r.ReadBytes(r.ReadInt32() - 4);
 			if (r.ReadUInt16() != 0xFFFF || r.ReadUInt16() != 10)
 			{
-				Error(w, new SqlError(2812, "Could not find stored procedure."));
-				Done(w, DoneProcToken, 0x02, 0);
+				Error(w, new SqlError(2812, "Could not find stored procedure."), DoneProcToken);
 				return;
 			}
 			r.ReadUInt16();
@@ -371,8 +374,7 @@ namespace SqlServer
 			}
 			catch (SqlError error)
 			{
-				Error(w, error);
-				Done(w, DoneToken, 0x02, 0);
+				Error(w, error, DoneToken);
 			}
 		}
 	}

@@ -13,7 +13,10 @@ namespace SqlServer
 	{
 		private const byte IntN = 0x26, BitN = 0x68, DecimalN = 0x6A, NumericN = 0x6C, FloatN = 0x6D, DateTimeN = 0x6F;
 		private const byte NVarChar = 0xE7, VarChar = 0xA7, Binary = 0xAD;
-		private static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+		/// <summary>
+		/// The collation of every string: LCID 0x0409, SQL_Latin1_General_CP1_CI_AS (code page 1252).
+		/// </summary>
+		public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
 		private static readonly Encoding Latin1 = Encoding.GetEncoding(1252);
 		private static readonly DateTime Epoch = new DateTime(1900, 1, 1);
 
