@@ -57,10 +57,9 @@ namespace dotSqlCopy.Tests
 		{
 			FormMain form = Ui.OpenMain();
 			string[] values = { "127.0.0.1," + _server.Port, sourceDatabase, "sa", "secret", "127.0.0.1," + _server.Port, "dest", "sa", "secret" };
-			string[] fields = { "tbsrcServer", "tbsrcBase", "tbSrcUser", "tbSrcPwd", "tbDestServer", "tbDestBase", "tbDestUser", "tbDestPwd" };
-			for (int i = 0; i < fields.Length; i++)
+			for (int i = 0; i < Ui.Fields.Length; i++)
 			{
-				Ui.Find<TextBox>(form, fields[i]).Text = values[i];
+				Ui.Find<TextBox>(form, Ui.Fields[i]).Text = values[i];
 			}
 			return form;
 		}

@@ -8,7 +8,6 @@ namespace dotSqlCopy.Tests
 {
 	public class FormMainTests : InWorkingDirectory
 	{
-		private static readonly string[] Fields = { "tbsrcServer", "tbsrcBase", "tbSrcUser", "tbSrcPwd", "tbDestServer", "tbDestBase", "tbDestUser", "tbDestPwd" };
 		private static readonly string[] Columns = { "fromServer", "fromDatabase", "fromUser", "fromPassword", "toServer", "toDatabase", "toUser", "toPassword" };
 
 		private static string MessageOf(Form box)
@@ -26,7 +25,7 @@ namespace dotSqlCopy.Tests
 			Assert.Equal("Base de données SOURCE", Ui.Find<GroupBox>(form, "kryptonGroupBoxSOURCE").Text);
 			Assert.Equal("Base de données DESTINATION", Ui.Find<GroupBox>(form, "kryptonGroupBoxDEST").Text);
 			Assert.Equal("Server", Ui.Find<Label>(form, "kryptonLabel1").Text);
-			Assert.All(Fields, name => Assert.True(Ui.Find<TextBox>(form, name).Visible));
+			Assert.All(Ui.Fields, name => Assert.True(Ui.Find<TextBox>(form, name).Visible));
 			Assert.True(Ui.Find<CheckedListBox>(form, "checkedListBoxTables").Visible);
 			Assert.Equal("Lancer la copie ...", Ui.Find<Button>(form, "buttonGo").Text);
 			form.Close();
@@ -36,7 +35,7 @@ namespace dotSqlCopy.Tests
 		public void SaveStoresTheEightFieldsUnderTheNameTypedAndCancelStoresNothing()
 		{
 			FormMain form = Ui.OpenMain();
-			foreach (string name in Fields)
+			foreach (string name in Ui.Fields)
 			{
 				Ui.Find<TextBox>(form, name).Text = name + "-valeur";
 			}
@@ -66,7 +65,7 @@ namespace dotSqlCopy.Tests
 
 			Assert.Equal("La configuration actuelle a été sauvegardée sous le nom de 'prod' ...", message);
 			DataRow saved = new MainConfig().GetConfig("prod");
-			Assert.Equal(Fields.Select(name => name + "-valeur"), Columns.Select(column => saved[column].ToString()));
+			Assert.Equal(Ui.Fields.Select(name => name + "-valeur"), Columns.Select(column => saved[column].ToString()));
 		}
 
 		[Fact]
@@ -106,7 +105,7 @@ namespace dotSqlCopy.Tests
 			}
 
 			Assert.Equal(new object[] { "recette", "prod" }, listed);
-			Assert.Equal(new[] { "S1", "B1", "U1", "P1", "S2", "B2", "U2", "P2" }, Fields.Select(name => Ui.Find<TextBox>(form, name).Text));
+			Assert.Equal(new[] { "S1", "B1", "U1", "P1", "S2", "B2", "U2", "P2" }, Ui.Fields.Select(name => Ui.Find<TextBox>(form, name).Text));
 			Assert.Empty(Ui.Find<CheckedListBox>(form, "checkedListBoxTables").Items);
 			Assert.Equal("", Ui.Find<RichTextBox>(form, "richTextBoxLogs").Text);
 			form.Close();

@@ -39,6 +39,12 @@ namespace dotSqlCopy.Tests
 
 	public static class Ui
 	{
+		/// <summary>
+		/// The main form's eight connection fields: source server, database, user, password, then
+		/// the destination's.
+		/// </summary>
+		public static readonly string[] Fields = { "tbsrcServer", "tbsrcBase", "tbSrcUser", "tbSrcPwd", "tbDestServer", "tbDestBase", "tbDestUser", "tbDestPwd" };
+
 		public static FormMain OpenMain()
 		{
 			FormMain form = new FormMain();
