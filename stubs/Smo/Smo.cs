@@ -44,11 +44,12 @@ namespace Microsoft.SqlServer.Management.Common
 		}
 
 		/// <summary>
-		/// Runs a query and gives its first column; @name takes the value name where it is not null.
+		/// Runs a query and gives its rows, a string a column; @name and @schema take the values name
+		/// and schema where they are not null.
 		/// </summary>
-		internal List<string> ReadNames(string database, string query, string name)
+		internal List<string[]> ReadRows(string database, string query, string name, string schema)
 		{
-			List<string> names = new List<string>();
+			List<string[]> rows = new List<string[]>();
 			using (SqlConnection connection = Open(database))
 			using (SqlCommand command = new SqlCommand(query, connection))
 			{
@@ -56,15 +57,24 @@ namespace Microsoft.SqlServer.Management.Common
 				{
 					command.Parameters.AddWithValue("@name", name);
 				}
+				if (schema != null)
+				{
+					command.Parameters.AddWithValue("@schema", schema);
+				}
 				using (SqlDataReader reader = command.ExecuteReader())
 				{
 					while (reader.Read())
 					{
-						names.Add(reader.GetString(0));
+						string[] row = new string[reader.FieldCount];
+						for (int i = 0; i < row.Length; i++)
+						{
+							row[i] = reader.GetString(i);
+						}
+						rows.Add(row);
 					}
 				}
 			}
-			return names;
+			return rows;
 		}
 	}
 }
@@ -107,8 +117,8 @@ namespace Microsoft.SqlServer.Management.Smo
 		{
 			get
 			{
-				List<string> found = _connection.ReadNames(null, "SELECT name FROM sys.databases WHERE name = @name", name);
-				return found.Count == 0 ? null : new Database(_connection, found[0]);
+				List<string[]> found = _connection.ReadRows(null, "SELECT name FROM sys.databases WHERE name = @name", name, null);
+				return found.Count == 0 ? null : new Database(_connection, found[0][0]);
 			}
 		}
 	}
@@ -142,7 +152,8 @@ namespace Microsoft.SqlServer.Management.Smo
 	}
 
 	/// <summary>
-	/// The user tables of a database, in name order.
+	/// The user tables of a database, in name order; a table is looked up by its name and schema, dbo
+	/// where none is given.
 	/// </summary>
 	public class TableCollection : IEnumerable
 	{
@@ -155,19 +166,24 @@ namespace Microsoft.SqlServer.Management.Smo
 
 		public Table this[string name]
 		{
+			get { return this[name, "dbo"]; }
+		}
+
+		public Table this[string name, string schema]
+		{
 			get
 			{
-				List<string> found = _database.Connection.ReadNames(_database.Name, "SELECT name FROM sys.tables WHERE name = @name", name);
-				return found.Count == 0 ? null : new Table(_database, found[0]);
+				List<string[]> found = _database.Connection.ReadRows(_database.Name, "SELECT name, SCHEMA_NAME(schema_id) FROM sys.tables WHERE name = @name AND SCHEMA_NAME(schema_id) = @schema", name, schema);
+				return found.Count == 0 ? null : new Table(_database, found[0][0], found[0][1]);
 			}
 		}
 
 		public IEnumerator GetEnumerator()
 		{
 			List<Table> tables = new List<Table>();
-			foreach (string name in _database.Connection.ReadNames(_database.Name, "SELECT name FROM sys.tables ORDER BY name", null))
+			foreach (string[] row in _database.Connection.ReadRows(_database.Name, "SELECT name, SCHEMA_NAME(schema_id) FROM sys.tables ORDER BY name", null, null))
 			{
-				tables.Add(new Table(_database, name));
+				tables.Add(new Table(_database, row[0], row[1]));
 			}
 			return tables.GetEnumerator();
 		}
@@ -177,10 +193,21 @@ namespace Microsoft.SqlServer.Management.Smo
 	{
 		private readonly Database _database;
 
-		internal Table(Database database, string name)
+		internal Table(Database database, string name, string schema)
 		{
 			_database = database;
 			Name = name;
+			Schema = schema;
+		}
+
+		public string Schema { get; private set; }
+
+		/// <summary>
+		/// The schema and the name, each in brackets: [dbo].[t].
+		/// </summary>
+		public override string ToString()
+		{
+			return "[" + Schema.Replace("]", "]]") + "].[" + Name.Replace("]", "]]") + "]";
 		}
 
 		/// <summary>
@@ -191,7 +218,7 @@ namespace Microsoft.SqlServer.Management.Smo
 		{
 			DataTable columns;
 			using (SqlConnection connection = _database.Connection.Open(_database.Name))
-			using (SqlCommand command = new SqlCommand("SELECT * FROM [" + Name.Replace("]", "]]") + "]", connection))
+			using (SqlCommand command = new SqlCommand("SELECT * FROM " + this, connection))
 			using (SqlDataReader reader = command.ExecuteReader(CommandBehavior.SchemaOnly))
 			{
 				columns = reader.GetSchemaTable();
@@ -218,7 +245,7 @@ namespace Microsoft.SqlServer.Management.Smo
 			}
 
 			StringBuilder script = new StringBuilder();
-			script.Append("CREATE TABLE [dbo].[" + Name.Replace("]", "]]") + "](\r\n");
+			script.Append("CREATE TABLE " + this + "(\r\n");
 			script.Append(string.Join(",\r\n", lines));
 			script.Append("\r\n) ON [PRIMARY]\r\n\r\n");
 			File.WriteAllText(scriptingOptions.FileName, script.ToString(), scriptingOptions.Encoding);

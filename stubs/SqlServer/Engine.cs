@@ -1,7 +1,8 @@
 // Stand-in for Microsoft SQL Server (stubs/SqlServer): runs the statements that dotSqlCopy and stubs/Smo
 // send, and no others, against databases kept as one DataSet XML file each (with its schema) in a data
 // folder. A column keeps its SQL type in the extended property SqlType, its nullability in AllowDBNull
-// and IDENTITY in AutoIncrement.
+// and IDENTITY in AutoIncrement; a table keeps its schema in the extended property Schema, dbo where it
+// has none. A table's name is one in the database, whatever its schema.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -48,7 +49,7 @@ namespace SqlServer
 			Add(@"SET\s+FMTONLY\s+(ON|OFF)", delegate(Session s, Match m, List<Result> results) { s.FmtOnly = m.Groups[1].Value.ToUpperInvariant() == "ON"; });
 			Add(@"select\s+@@trancount", delegate(Session s, Match m, List<Result> results) { results.Add(Rowset("int", new object[] { 0 })); });
 			Add(@"SELECT\s+name\s+FROM\s+sys\.databases\s+WHERE\s+name\s*=\s*(@\w+)", SelectDatabases);
-			Add(@"SELECT\s+name\s+FROM\s+sys\.tables(?:\s+WHERE\s+name\s*=\s*(@\w+))?(\s+ORDER\s+BY\s+name)?", SelectTables);
+			Add(@"SELECT\s+name\s*,\s*SCHEMA_NAME\s*\(\s*schema_id\s*\)\s+FROM\s+sys\.tables(?:\s+WHERE\s+name\s*=\s*(@\w+)\s+AND\s+SCHEMA_NAME\s*\(\s*schema_id\s*\)\s*=\s*(@\w+))?(\s+ORDER\s+BY\s+name)?", SelectTables);
 			Add(@"SELECT\s+\*\s+FROM\s+(" + Name + ")", SelectAll);
 			Add(@"exec\s+\.\.sp_tablecollations_100\s+N'((?:[^']|'')*)'", TableCollations);
 			Add(@"IF\s+EXISTS\s*\(\s*SELECT\s+\*\s+FROM\s+sys\.objects\s+WHERE\s+object_id\s*=\s*OBJECT_ID\s*\(\s*(@\w+)\s*\)\s+AND\s+type\s+in\s*\(\s*N'U'\s*\)\s*\)\s*DROP\s+TABLE\s+(" + Name + ")", DropIfExists);
@@ -155,13 +156,36 @@ namespace SqlServer
 		/// </summary>
 		private static string LastPart(string name)
 		{
-			Match part = NamePart.Matches(name).Cast<Match>().Last();
-			return part.Groups[1].Success ? part.Groups[1].Value.Replace("]]", "]") : part.Groups[2].Value;
+			return Parts(name)[1];
+		}
+
+		private static string SchemaOf(DataTable table)
+		{
+			return table.ExtendedProperties.ContainsKey("Schema") ? table.ExtendedProperties["Schema"].ToString() : "dbo";
+		}
+
+		/// <summary>
+		/// The schema and the name of a name such as [ventes].[t], .[t] or t, without their brackets; the
+		/// schema is dbo where the name has none.
+		/// </summary>
+		private static string[] Parts(string name)
+		{
+			string[] parts = NamePart.Matches(name).Cast<Match>().Select(part => part.Groups[1].Success ? part.Groups[1].Value.Replace("]]", "]") : part.Groups[2].Value).ToArray();
+			return new[] { parts.Length > 1 ? parts[parts.Length - 2] : "dbo", parts[parts.Length - 1] };
+		}
+
+		/// <summary>
+		/// The table that a name such as [ventes].[t] or t stands for, or null.
+		/// </summary>
+		private static DataTable Lookup(Session session, string name)
+		{
+			string[] parts = Parts(name);
+			return session.Data.Tables.Cast<DataTable>().FirstOrDefault(t => string.Equals(t.TableName, parts[1], StringComparison.OrdinalIgnoreCase) && string.Equals(SchemaOf(t), parts[0], StringComparison.OrdinalIgnoreCase));
 		}
 
 		private static DataTable Find(Session session, string name)
 		{
-			DataTable table = session.Data.Tables.Contains(name) ? session.Data.Tables[name] : null;
+			DataTable table = Lookup(session, name);
 			if (table == null)
 			{
 				throw new SqlError(208, "Invalid object name '" + name + "'.");
@@ -202,18 +226,25 @@ namespace SqlServer
 
 		private void SelectTables(Session s, Match m, List<Result> results)
 		{
-			IEnumerable<string> names = s.Data.Tables.Cast<DataTable>().Select(t => t.TableName);
+			IEnumerable<DataTable> tables = s.Data.Tables.Cast<DataTable>();
 			if (m.Groups[1].Success)
 			{
 				string name = s.Parameter(m.Groups[1].Value);
-				names = names.Where(t => string.Equals(t, name, StringComparison.OrdinalIgnoreCase));
+				string schema = s.Parameter(m.Groups[2].Value);
+				tables = tables.Where(t => string.Equals(t.TableName, name, StringComparison.OrdinalIgnoreCase) && string.Equals(SchemaOf(t), schema, StringComparison.OrdinalIgnoreCase));
 			}
-			results.Add(Rowset("nvarchar(128)", names.OrderBy(t => t, StringComparer.OrdinalIgnoreCase)));
+			Result names = Rowset("nvarchar(128)", new object[0]);
+			names.Table.Columns.Add(NewColumn("schema", "nvarchar(128)"));
+			foreach (DataTable t in tables.OrderBy(t => t.TableName, StringComparer.OrdinalIgnoreCase))
+			{
+				names.Table.Rows.Add(t.TableName, SchemaOf(t));
+			}
+			results.Add(names);
 		}
 
 		private void SelectAll(Session s, Match m, List<Result> results)
 		{
-			results.Add(new Result { Table = Find(s, LastPart(m.Groups[1].Value)), Rows = !s.FmtOnly });
+			results.Add(new Result { Table = Find(s, m.Groups[1].Value), Rows = !s.FmtOnly });
 		}
 
 		/// <summary>
@@ -221,7 +252,7 @@ namespace SqlServer
 		/// </summary>
 		private void TableCollations(Session s, Match m, List<Result> results)
 		{
-			DataTable table = Find(s, LastPart(m.Groups[1].Value.Replace("''", "'")));
+			DataTable table = Find(s, m.Groups[1].Value.Replace("''", "'"));
 			DataTable collations = new DataTable();
 			collations.Columns.Add(NewColumn("colid", "int"));
 			collations.Columns.Add(NewColumn("name", "nvarchar(128)"));
@@ -237,21 +268,23 @@ namespace SqlServer
 
 		private void DropIfExists(Session s, Match m, List<Result> results)
 		{
-			if (s.Data.Tables.Contains(LastPart(s.Parameter(m.Groups[1].Value))))
+			if (Lookup(s, s.Parameter(m.Groups[1].Value)) != null)
 			{
-				s.Data.Tables.Remove(Find(s, LastPart(m.Groups[2].Value)));
+				s.Data.Tables.Remove(Find(s, m.Groups[2].Value));
 				s.Changed = true;
 			}
 		}
 
 		private void CreateTable(Session s, Match m, List<Result> results)
 		{
-			string name = LastPart(m.Groups[1].Value);
+			string[] parts = Parts(m.Groups[1].Value);
+			string name = parts[1];
 			if (s.Data.Tables.Contains(name))
 			{
 				throw new SqlError(2714, "There is already an object named '" + name + "' in the database.");
 			}
 			DataTable table = new DataTable(name);
+			table.ExtendedProperties["Schema"] = parts[0];
 			string body = m.Groups[2].Value.Trim();
 			for (Match c = Column.Match(body); c.Success && c.Length > 0; c = Column.Match(body, c.Index + c.Length))
 			{
@@ -280,7 +313,8 @@ namespace SqlServer
 
 		private void InsertBulk(Session s, Match m, List<Result> results)
 		{
-			s.BulkTable = Find(s, LastPart(m.Groups[1].Value)).TableName;
+			s.BulkTable = m.Groups[1].Value;
+			Find(s, s.BulkTable);
 		}
 	}
 }
