@@ -12,7 +12,8 @@ namespace dotSqlCopy.Tests
 {
 	/// <summary>
 	/// Both databases on the SQL Server stand-in, started on a free port: "source" holds clients
-	/// (IDENTITY, NULLs, 600 rows) and articles, "dest" starts empty.
+	/// (IDENTITY, NULLs, 600 rows, an accented column name), articles and, in the schema ventes,
+	/// commandes; "dest" starts empty.
 	/// </summary>
 	public class CopyTests : InWorkingDirectory
 	{
@@ -22,12 +23,15 @@ namespace dotSqlCopy.Tests
 		public CopyTests()
 		{
 			Directory.CreateDirectory("data");
-			DataTable clients = Table("clients", "id int NOT NULL IDENTITY", "nom nvarchar(50)", "solde decimal(10,2)", "cree datetime");
+			DataTable clients = Table("clients", "id int NOT NULL IDENTITY", "nom nvarchar(50)", "solde decimal(10,2)", "créé datetime");
 			for (int i = 1; i <= 600; i++)
 			{
 				clients.Rows.Add(2 * i, "Client é" + i, i % 3 == 0 ? (object)DBNull.Value : i * 1.25m, new DateTime(2024, 1, 1).AddMinutes(i));
 			}
 			Table("articles", "code varchar(10) NOT NULL", "actif bit", "poids float", "stock bigint").Rows.Add("A1", true, 1.5, 10000000000L);
+			DataTable commandes = Table("commandes", "numero int NOT NULL", "montant decimal(10,2)");
+			commandes.ExtendedProperties["Schema"] = "ventes";
+			commandes.Rows.Add(10, 12.5m);
 			_source.WriteXml("data/source.xml", XmlWriteMode.WriteSchema);
 			File.WriteAllText("data/dest.xml", "<dest />");
 			_server = new TdsServer("data", 0);
@@ -53,15 +57,36 @@ namespace dotSqlCopy.Tests
 			return table;
 		}
 
-		private FormMain OpenOn(string sourceDatabase)
+		private T OpenOn<T>(T form, string sourceDatabase) where T : Form
 		{
-			FormMain form = Ui.OpenMain();
+			form.Show();
+			Application.DoEvents();
 			string[] values = { "127.0.0.1," + _server.Port, sourceDatabase, "sa", "secret", "127.0.0.1," + _server.Port, "dest", "sa", "secret" };
 			for (int i = 0; i < Ui.Fields.Length; i++)
 			{
 				Ui.Find<TextBox>(form, Ui.Fields[i]).Text = values[i];
 			}
 			return form;
+		}
+
+		/// <summary>
+		/// Lists the source's tables, ticks them all and copies them; gives how many message boxes
+		/// the copy showed.
+		/// </summary>
+		private static int SearchAndCopyAll(Form form)
+		{
+			CheckedListBox tables = Ui.Find<CheckedListBox>(form, "checkedListBoxTables");
+			Ui.Click(form, "kryptonButtonSearchTables");
+			for (int i = 0; i < tables.Items.Count; i++)
+			{
+				tables.SetItemChecked(i, true);
+			}
+			int boxes = 0;
+			using (Ui.Answer(delegate(Form box) { boxes++; box.Close(); }))
+			{
+				Ui.Click(form, "buttonGo");
+			}
+			return boxes;
 		}
 
 		private void AssertDestinationHoldsTheSourceTables()
@@ -71,6 +96,7 @@ namespace dotSqlCopy.Tests
 			foreach (DataTable table in _source.Tables)
 			{
 				DataTable copy = dest.Tables[table.TableName];
+				Assert.Equal(table.ExtendedProperties["Schema"] ?? "dbo", copy.ExtendedProperties["Schema"]);
 				Assert.Equal(table.Columns.Cast<DataColumn>().Select(c => c.ColumnName + " " + c.ExtendedProperties["SqlType"] + " " + c.AllowDBNull + " " + c.AutoIncrement),
 					copy.Columns.Cast<DataColumn>().Select(c => c.ColumnName + " " + c.ExtendedProperties["SqlType"] + " " + c.AllowDBNull + " " + c.AutoIncrement));
 				Assert.Equal(table.Rows.Cast<DataRow>().Select(r => r.ItemArray), copy.Rows.Cast<DataRow>().Select(r => r.ItemArray));
@@ -80,26 +106,19 @@ namespace dotSqlCopy.Tests
 		[Fact]
 		public void SearchListsTheSourceTablesAndCopyRecreatesThemWithTheirRowsTwice()
 		{
-			FormMain form = OpenOn("source");
+			FormMain form = OpenOn(new FormMain(), "source");
 			Button go = Ui.Find<Button>(form, "buttonGo");
 			go.Enabled = false;
 			CheckedListBox tables = Ui.Find<CheckedListBox>(form, "checkedListBoxTables");
 
 			Ui.Click(form, "kryptonButtonSearchTables");
-			Assert.Equal(new object[] { "articles", "clients" }, tables.Items.Cast<object>());
+			Assert.Equal(new[] { "[dbo].[articles]", "[dbo].[clients]", "[ventes].[commandes]" }, tables.Items.Cast<object>().Select(t => t.ToString()));
 			Assert.True(go.Enabled);
 
 			for (int copy = 0; copy < 2; copy++)
 			{
-				tables.SetItemChecked(0, true);
-				tables.SetItemChecked(1, true);
-				int boxes = 0;
-				using (Ui.Answer(delegate(Form box) { boxes++; box.Close(); }))
-				{
-					go.PerformClick();
-				}
-				Assert.Equal(1, boxes);
-				Assert.Equal("Table 'articles' copiée.\nTable 'clients' copiée.\nProcessus terminé.\n", Ui.Find<RichTextBox>(form, "richTextBoxLogs").Text.Replace("\r", ""));
+				Assert.Equal(1, SearchAndCopyAll(form));
+				Assert.Equal("Table '[dbo].[articles]' copiée.\nTable '[dbo].[clients]' copiée.\nTable '[ventes].[commandes]' copiée.\nProcessus terminé.\n", Ui.Find<RichTextBox>(form, "richTextBoxLogs").Text.Replace("\r", ""));
 				ProgressBar progress = Ui.Find<ProgressBar>(form, "progressBar1");
 				Assert.Equal(progress.Maximum, progress.Value);
 				AssertDestinationHoldsTheSourceTables();
@@ -110,7 +129,7 @@ namespace dotSqlCopy.Tests
 		[Fact]
 		public void SearchOnADatabaseTheServerLacksFailsAsTheCodeLetsIt()
 		{
-			FormMain form = OpenOn("absente");
+			FormMain form = OpenOn(new FormMain(), "absente");
 
 			Assert.Throws<NullReferenceException>(() => Ui.Click(form, "kryptonButtonSearchTables"));
 			form.Close();
@@ -126,7 +145,7 @@ namespace dotSqlCopy.Tests
 			older.GenerateScript();
 
 			string expected = "CREATE TABLE [dbo].[clients](\r\n\t[id] [int] IDENTITY(1,1) NOT NULL,\r\n\t[nom] [nvarchar](50) NULL,\r\n"
-				+ "\t[solde] [decimal](10, 2) NULL,\r\n\t[cree] [datetime] NULL\r\n) ON [PRIMARY]\r\n";
+				+ "\t[solde] [decimal](10, 2) NULL,\r\n\t[créé] [datetime] NULL\r\n) ON [PRIMARY]\r\n";
 			Assert.Equal(expected, current.Definition);
 			Assert.Equal(expected, older.Definition);
 			Assert.Equal("Table", current.Type);

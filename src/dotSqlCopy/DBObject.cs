@@ -20,7 +20,7 @@ namespace dotSqlCopy
         private NamedSmoObject _smoObject;
         private string _objectType;
         /// <summary>
-        /// Never cleared, so each GenerateScript call appends to lines from earlier calls.
+        /// The lines of the last script, as in Definition.
         /// </summary>
         private System.Collections.ArrayList _arrayDef = new System.Collections.ArrayList();
         private bool _ClusteredIndexes = true;
@@ -103,9 +103,10 @@ namespace dotSqlCopy
                 string outFile = "out.txt";
 
                 _objectDef = string.Empty;
+                _arrayDef.Clear();
 
                 ScriptingOptions options = new ScriptingOptions();
-                options.Encoding = System.Text.Encoding.Default;
+                options.Encoding = System.Text.Encoding.UTF8;
                 options.ScriptDrops = false;
                 options.IncludeDatabaseContext = false;
                 options.IncludeIfNotExists = false;

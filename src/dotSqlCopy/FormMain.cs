@@ -48,8 +48,8 @@ namespace dotSqlCopy
 		{
 			// Both connection strings are rebuilt from the text boxes on every copy, so edits made
 			// after listing tables take effect here.
-			this.Src = "Data Source=" + tbsrcServer.Text + ";initial catalog=" + tbsrcBase.Text + ";user id=" + tbSrcUser.Text + ";password=" + tbSrcPwd.Text + ";packet size=4096";
-			this.Dest = "Data Source=" + tbDestServer.Text + ";initial catalog=" + tbDestBase.Text + ";user id=" + tbDestUser.Text + ";password=" + tbDestPwd.Text + ";packet size=4096";
+			this.Src = new SqlConnectionStringBuilder { DataSource = tbsrcServer.Text, InitialCatalog = tbsrcBase.Text, UserID = tbSrcUser.Text, Password = tbSrcPwd.Text, PacketSize = 4096 }.ConnectionString;
+			this.Dest = new SqlConnectionStringBuilder { DataSource = tbDestServer.Text, InitialCatalog = tbDestBase.Text, UserID = tbDestUser.Text, Password = tbDestPwd.Text, PacketSize = 4096 }.ConnectionString;
 			consrc = new ServerConnection(tbsrcServer.Text, tbSrcUser.Text, tbSrcPwd.Text);
 			servsrc = new Server(consrc);
 			mydbsrc = servsrc.Databases[tbsrcBase.Text];
@@ -71,82 +71,90 @@ namespace dotSqlCopy
 			SqlConnection srcconn = new SqlConnection(Src);
 			srcconn.Open();
 			SqlConnection destconn = new SqlConnection(Dest);
-			destconn.Open();
-			
-			bool success=false;
-			
-			// The drop runs only when OBJECT_ID finds a user table (type U) under that name, so a
-			// first copy into an empty destination does not fail here. The lookup is always under
-			// dbo, while the SELECT and bulk copy use the bare name.
-			string dropTable = "IF  EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(@tableName) AND type in (N'U')) DROP TABLE [#TABLE#]";
-			string script = "";
-			
-			DBObject o = null;
-			bulkCopy.SqlRowsCopied += new SqlRowsCopiedEventHandler(c_SqlRowsCopied);
-			
-			progressBar1.Minimum = 0;
-			// With no ticked tables the maximum is 0, the loop is skipped and only the completion
-			// message appears.
-			progressBar1.Maximum = checkedListBoxTables.CheckedItems.Count;
-			
-			foreach (var table in checkedListBoxTables.CheckedItems)
+			try
 			{
-				// The bar moves before the table is copied, so it reaches its maximum at the start
-				// of the last table, not at its end.
-				progressBar1.Increment(1);
-				progressBar1.Update();
-				
-				success = false;
-				string s = table.ToString();
-				
-				o = new DBObject(mydbsrc.Tables[s]);
-				o.GenerateScript();
-				
-				script = o.Definition;
-				success=true;
-				
-				if (success)	
+				// The copy button stays off until the copy ends, so a click taken in by DoEvents does
+				// not start a second copy into the tables being copied.
+				buttonGo.Enabled = false;
+				destconn.Open();
+			
+				bool success=false;
+			
+				// The drop runs only when OBJECT_ID finds a user table (type U) under that name, so a
+				// first copy into an empty destination does not fail here. The lookup, the SELECT and
+				// the bulk copy all name the table with its schema.
+				string dropTable = "IF  EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(@tableName) AND type in (N'U')) DROP TABLE #TABLE#";
+				string script = "";
+			
+				DBObject o = null;
+				bulkCopy.SqlRowsCopied += new SqlRowsCopiedEventHandler(c_SqlRowsCopied);
+			
+				progressBar1.Minimum = 0;
+				// With no ticked tables the maximum is 0, the loop is skipped and only the completion
+				// message appears.
+				progressBar1.Maximum = checkedListBoxTables.CheckedItems.Count;
+			
+				foreach (var table in checkedListBoxTables.CheckedItems)
 				{
-					// Closing brackets are doubled so a table name containing ']' stays inside the
-					// [..] quoting of the DROP, SELECT and OBJECT_ID text.
-					string quotedName = s.Replace("]", "]]");
-					SqlCommand srcCommand = new SqlCommand(dropTable.Replace("#TABLE#", quotedName));
-					srcCommand.Parameters.AddWithValue("@tableName", "[dbo].[" + quotedName + "]");
-					srcCommand.Connection = destconn;
-					srcCommand.CommandType = CommandType.Text;
-					srcCommand.ExecuteNonQuery();
-					// The table is dropped and then recreated from the source script before any
-					// rows arrive, so existing destination rows are always discarded, never
-					// merged.
-					mydbdest.ExecuteNonQuery(script);
-					
-					
-					SqlCommand scham2 = new SqlCommand(string.Format("select * from [{0}]", quotedName));
-					scham2.Connection = srcconn;
-					scham2.CommandType = CommandType.Text;
-					
-					SqlDataReader reader = scham2.ExecuteReader();
-					
-					
-					// With both values at 500, rows are sent in batches of 500 and the progress
-					// event fires every 500 rows; for example 1,250 rows give two notifications,
-					// at 500 and 1,000.
-					bulkCopy.BatchSize = BatchSize;
-					// The unquoted name is used here; a name with spaces or brackets may not
-					// resolve as the destination table.
-					bulkCopy.DestinationTableName = s;
-					bulkCopy.NotifyAfter = NotifyAfter;
-					bulkCopy.WriteToServer(reader);
-					
-					reader.Close();
-					richTextBoxLogs.Text += "Table '" + s + "' copiée.\r\n";
-					Application.DoEvents();
-				}
+					// The bar moves before the table is copied, so it reaches its maximum at the start
+					// of the last table, not at its end.
+					progressBar1.Increment(1);
+					progressBar1.Update();
 				
+					success = false;
+					string s = table.ToString();
+				
+					o = new DBObject(mydbsrc.Tables[((Table)table).Name, ((Table)table).Schema]);
+					o.GenerateScript();
+				
+					script = o.Definition;
+					success=true;
+				
+					if (success)	
+					{
+						// Closing brackets are doubled so a schema or table name containing ']' stays
+						// inside the [..] quoting of the DROP, SELECT, OBJECT_ID and bulk copy text.
+						string quotedName = "[" + ((Table)table).Schema.Replace("]", "]]") + "].[" + ((Table)table).Name.Replace("]", "]]") + "]";
+						SqlCommand srcCommand = new SqlCommand(dropTable.Replace("#TABLE#", quotedName));
+						srcCommand.Parameters.AddWithValue("@tableName", quotedName);
+						srcCommand.Connection = destconn;
+						srcCommand.CommandType = CommandType.Text;
+						srcCommand.ExecuteNonQuery();
+						// The table is dropped and then recreated from the source script before any
+						// rows arrive, so existing destination rows are always discarded, never
+						// merged.
+						mydbdest.ExecuteNonQuery(script);
+					
+					
+						SqlCommand scham2 = new SqlCommand(string.Format("select * from {0}", quotedName));
+						scham2.Connection = srcconn;
+						scham2.CommandType = CommandType.Text;
+					
+						SqlDataReader reader = scham2.ExecuteReader();
+					
+					
+						// With both values at 500, rows are sent in batches of 500 and the progress
+						// event fires every 500 rows; for example 1,250 rows give two notifications,
+						// at 500 and 1,000.
+						bulkCopy.BatchSize = BatchSize;
+						bulkCopy.DestinationTableName = quotedName;
+						bulkCopy.NotifyAfter = NotifyAfter;
+						bulkCopy.WriteToServer(reader);
+					
+						reader.Close();
+						richTextBoxLogs.Text += "Table '" + s + "' copiée.\r\n";
+						Application.DoEvents();
+					}
+				
+				}
 			}
-			srcconn.Close();
-			destconn.Close();
-			bulkCopy.Close();
+			finally
+			{
+				srcconn.Close();
+				destconn.Close();
+				bulkCopy.Close();
+				buttonGo.Enabled = true;
+			}
 			richTextBoxLogs.Text += "Processus terminé.\r\n";
 			Application.DoEvents();
 			MessageBox.Show("Processus terminé.");
@@ -154,8 +162,8 @@ namespace dotSqlCopy
 		
 		void SearchTables_Click(object sender, EventArgs e)
 		{
-			this.Src = "Data Source=" + tbsrcServer.Text + ";initial catalog=" + tbsrcBase.Text + ";user id=" + tbSrcUser.Text + ";password=" + tbSrcPwd.Text + ";packet size=4096";
-			this.Dest = "Data Source=" + tbDestServer.Text + ";initial catalog=" + tbDestBase.Text + ";user id=" + tbDestUser.Text + ";password=" + tbDestPwd.Text + ";packet size=4096";
+			this.Src = new SqlConnectionStringBuilder { DataSource = tbsrcServer.Text, InitialCatalog = tbsrcBase.Text, UserID = tbSrcUser.Text, Password = tbSrcPwd.Text, PacketSize = 4096 }.ConnectionString;
+			this.Dest = new SqlConnectionStringBuilder { DataSource = tbDestServer.Text, InitialCatalog = tbDestBase.Text, UserID = tbDestUser.Text, Password = tbDestPwd.Text, PacketSize = 4096 }.ConnectionString;
 			consrc = new ServerConnection(tbsrcServer.Text, tbSrcUser.Text, tbSrcPwd.Text);
 			servsrc = new Server(consrc);
 			mydbsrc = servsrc.Databases[tbsrcBase.Text];
@@ -166,7 +174,8 @@ namespace dotSqlCopy
 			
 			foreach (var t in mydbsrc.Tables)
 			{
-				checkedListBoxTables.Items.Add(((Table)t).Name);
+				// The table itself is listed, so the copy keeps its schema.
+				checkedListBoxTables.Items.Add(t);
 			}
 			richTextBoxLogs.Clear();
 			buttonGo.Enabled = true;
