@@ -152,5 +152,15 @@ namespace dotSqlCopy.Tests
 			Assert.Equal(6, current.DefinationArray.Count);
 			Assert.False(File.Exists("out.txt"));
 		}
+
+		[Fact]
+		public void TheOlderFormCopiesEveryTableWithItsSchema()
+		{
+			copytables.FormMain form = OpenOn(new copytables.FormMain(), "source");
+
+			Assert.Equal(1, SearchAndCopyAll(form));
+			AssertDestinationHoldsTheSourceTables();
+			form.Close();
+		}
 	}
 }

@@ -174,13 +174,14 @@ namespace copytables
 			try
 			{
 				string strFileName = "out.txt";
-				// Reset first so a failed run leaves Definition empty rather than holding a
-				// previous script.
+				// Reset first so a failed run leaves Definition and DefinationArray empty rather
+				// than holding a previous script.
 				this._objectDef = string.Empty;
+				this._arrayDef.Clear();
 
 
 				ScriptingOptions scrptOption = new ScriptingOptions();
-				scrptOption.Encoding = Encoding.Default;
+				scrptOption.Encoding = Encoding.UTF8;
 				scrptOption.ScriptDrops = false;
 				scrptOption.IncludeDatabaseContext = false;
 				scrptOption.IncludeIfNotExists = false;
@@ -219,9 +220,6 @@ namespace copytables
 							// entry is the line plus CRLF.
 							lifilter = String.Format("{1}\r\n", seq, line);
 							this._objectDef += lifilter;
-							// Entries are appended, never cleared, so calling GenerateScript twice
-							// leaves both scripts in DefinationArray while Definition holds only
-							// the last.
 							this._arrayDef.Add(lifilter);
 						}
 					}

@@ -530,8 +530,8 @@ namespace copytables
 			// The connections are rebuilt from the text boxes on every run, so fields edited after
 			// the table search take effect here, even if the ticked names came from another
 			// database.
-			this.Src = "Data Source=" + tbsrcServer.Text+";initial catalog="+tbsrcBase.Text+";user id="+tbSrcUser.Text+";password="+tbSrcPwd.Text+";packet size=4096";
-			this.Dest = "Data Source=" + tbDestServer.Text+";initial catalog="+tbDestBase.Text+";user id="+tbDestUser.Text+";password="+tbDestPwd.Text+";packet size=4096";
+			this.Src = new SqlConnectionStringBuilder { DataSource = tbsrcServer.Text, InitialCatalog = tbsrcBase.Text, UserID = tbSrcUser.Text, Password = tbSrcPwd.Text, PacketSize = 4096 }.ConnectionString;
+			this.Dest = new SqlConnectionStringBuilder { DataSource = tbDestServer.Text, InitialCatalog = tbDestBase.Text, UserID = tbDestUser.Text, Password = tbDestPwd.Text, PacketSize = 4096 }.ConnectionString;
 			consrc = new ServerConnection(tbsrcServer.Text, tbSrcUser.Text, tbSrcPwd.Text);
 			servsrc = new Server(consrc);
 			mydbsrc = servsrc.Databases[tbsrcBase.Text];
@@ -560,71 +560,80 @@ namespace copytables
 			sourceconn.Open();
 			
 			SqlConnection destconn = new SqlConnection(Dest);
-			destconn.Open();
-		
-			bool success=false;
-			// DROP TABLE cannot take a parameter, so #TABLE# is swapped for the bracketed name,
-			// while the existence test gets the same name through @nomTable.
-			string SupprimerTableSQL ="IF  EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(@nomTable) AND type in (N'U')) DROP TABLE #TABLE#";
-			string CreerTableSQL = "";
-			DBObject dbobj = null;
-			sbc.SqlRowsCopied +=new SqlRowsCopiedEventHandler(c_SqlRowsCopied);
-			progressBar1.Minimum=0;
-			// The bar is stepped before each table is copied, so it is full while the last table
-			// is still copying. With nothing ticked the loop is skipped and only the end message
-			// shows.
-			progressBar1.Maximum=checkedListBoxTables.CheckedItems.Count;
-			foreach(Object tbi in checkedListBoxTables.CheckedItems)
+			try
 			{
-				progressBar1.Increment(1);
-				progressBar1.Update();
+				// The copy button stays off until the copy ends, so a click taken in by DoEvents does
+				// not start a second copy into the tables being copied.
+				buttonGo.Enabled = false;
+				destconn.Open();
+		
+				bool success=false;
+				// DROP TABLE cannot take a parameter, so #TABLE# is swapped for the bracketed name,
+				// while the existence test gets the same name through @nomTable.
+				string SupprimerTableSQL ="IF  EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(@nomTable) AND type in (N'U')) DROP TABLE #TABLE#";
+				string CreerTableSQL = "";
+				DBObject dbobj = null;
+				sbc.SqlRowsCopied +=new SqlRowsCopiedEventHandler(c_SqlRowsCopied);
+				progressBar1.Minimum=0;
+				// The bar is stepped before each table is copied, so it is full while the last table
+				// is still copying. With nothing ticked the loop is skipped and only the end message
+				// shows.
+				progressBar1.Maximum=checkedListBoxTables.CheckedItems.Count;
+				foreach(Object tbi in checkedListBoxTables.CheckedItems)
+				{
+					progressBar1.Increment(1);
+					progressBar1.Update();
 				
-				success=false;
-				string tbinfo = tbi.ToString();
-				// The table is found by its bare name in the source database, and its script from
-				// DBObject is run on the destination through SMO before any rows are copied.
-				dbobj = new DBObject(mydbsrc.Tables[tbinfo]);
-				dbobj.GenerateScript();
-				CreerTableSQL = dbobj.Definition;
-				success=true;
+					success=false;
+					string tbinfo = tbi.ToString();
+					// The table is found by its name and schema in the source database, and its script
+					// from DBObject is run on the destination through SMO before any rows are copied.
+					dbobj = new DBObject(mydbsrc.Tables[((Table)tbi).Name, ((Table)tbi).Schema]);
+					dbobj.GenerateScript();
+					CreerTableSQL = dbobj.Definition;
+					success=true;
 
-				if (success)
-				{		
-					// Brackets the name and doubles any closing bracket inside it, so "a]b"
-					// becomes "[a]]b]" and is read as one identifier.
-					string nomTable = "[" + tbinfo.Replace("]", "]]") + "]";
+					if (success)
+					{		
+						// Brackets the schema and the name and doubles any closing bracket inside them,
+						// so "a]b" in dbo becomes "[dbo].[a]]b]" and is read as one identifier.
+						string nomTable = "[" + ((Table)tbi).Schema.Replace("]", "]]") + "].[" + ((Table)tbi).Name.Replace("]", "]]") + "]";
 
-					//effacer la table destination si elle existe
-					SqlCommand syscmd = new SqlCommand(SupprimerTableSQL.Replace("#TABLE#",nomTable));
-					// The existence test only looks in the dbo schema, because table names are
-					// listed without their schema.
-					syscmd.Parameters.AddWithValue("@nomTable", "[dbo]." + nomTable);
-					syscmd.Connection = destconn;
-					syscmd.CommandType=System.Data.CommandType.Text;
-					syscmd.ExecuteNonQuery();
+						//effacer la table destination si elle existe
+						SqlCommand syscmd = new SqlCommand(SupprimerTableSQL.Replace("#TABLE#",nomTable));
+						syscmd.Parameters.AddWithValue("@nomTable", nomTable);
+						syscmd.Connection = destconn;
+						syscmd.CommandType=System.Data.CommandType.Text;
+						syscmd.ExecuteNonQuery();
 				
-					//creer la table destination
-					mydbdest.ExecuteNonQuery(CreerTableSQL);
+						//creer la table destination
+						mydbdest.ExecuteNonQuery(CreerTableSQL);
 				
-					SqlCommand myCommand = new SqlCommand(string.Format("select * from {0}",nomTable));
-					myCommand.Connection = sourceconn;
-					myCommand.CommandType=System.Data.CommandType.Text;
+						SqlCommand myCommand = new SqlCommand(string.Format("select * from {0}",nomTable));
+						myCommand.Connection = sourceconn;
+						myCommand.CommandType=System.Data.CommandType.Text;
 					
-					SqlDataReader reader = myCommand.ExecuteReader();
-					// Rows are sent in batches of 500, and SqlRowsCopied fires every 500 rows;
-					// that handler writes only to the console, not to the log box.
-					sbc.BatchSize = BATCH_SIZE;
-					sbc.DestinationTableName = tbinfo;
-					sbc.NotifyAfter = BATCH_NOTIFY;
-					sbc.WriteToServer(reader);
-					reader.Close();
+						SqlDataReader reader = myCommand.ExecuteReader();
+						// Rows are sent in batches of 500, and SqlRowsCopied fires every 500 rows;
+						// that handler writes only to the console, not to the log box.
+						sbc.BatchSize = BATCH_SIZE;
+						sbc.DestinationTableName = nomTable;
+						sbc.NotifyAfter = BATCH_NOTIFY;
+						sbc.WriteToServer(reader);
+						reader.Close();
 				
-					richTextBoxLogs.Text = richTextBoxLogs.Text + "Table '" + tbinfo + "' copiée.\r\n";
-					Application.DoEvents();
+						richTextBoxLogs.Text = richTextBoxLogs.Text + "Table '" + tbinfo + "' copiée.\r\n";
+						Application.DoEvents();
+					}
 				}
 			}
-			sourceconn.Close();
-			sbc.Close();
+			finally
+			{
+				sourceconn.Close();
+				destconn.Close();
+				sbc.Close();
+				buttonGo.Enabled = true;
+			}
 		
 			richTextBoxLogs.Text = richTextBoxLogs.Text + "Processus terminé.\r\n";
 			Application.DoEvents();
@@ -635,8 +644,8 @@ namespace copytables
 		#region "Rechercher des tables"
 		void SearchTables_Click(object sender, EventArgs e)
 		{
-			this.Src = "Data Source=" + tbsrcServer.Text+";initial catalog="+tbsrcBase.Text+";user id="+tbSrcUser.Text+";password="+tbSrcPwd.Text+";packet size=4096";
-			this.Dest = "Data Source=" + tbDestServer.Text+";initial catalog="+tbDestBase.Text+";user id="+tbDestUser.Text+";password="+tbDestPwd.Text+";packet size=4096";
+			this.Src = new SqlConnectionStringBuilder { DataSource = tbsrcServer.Text, InitialCatalog = tbsrcBase.Text, UserID = tbSrcUser.Text, Password = tbSrcPwd.Text, PacketSize = 4096 }.ConnectionString;
+			this.Dest = new SqlConnectionStringBuilder { DataSource = tbDestServer.Text, InitialCatalog = tbDestBase.Text, UserID = tbDestUser.Text, Password = tbDestPwd.Text, PacketSize = 4096 }.ConnectionString;
 			consrc = new ServerConnection(tbsrcServer.Text, tbSrcUser.Text, tbSrcPwd.Text);
 			servsrc = new Server(consrc);
 			mydbsrc = servsrc.Databases[tbsrcBase.Text];
@@ -649,8 +658,8 @@ namespace copytables
 			
 			foreach(Table tb in mydbsrc.Tables)
 			{
-				// Only the name is listed, without its schema; the copy later assumes dbo.
-				checkedListBoxTables.Items.Add(tb.Name);
+				// The table itself is listed, so the copy keeps its schema.
+				checkedListBoxTables.Items.Add(tb);
 			}
 			
 			richTextBoxLogs.Clear();
