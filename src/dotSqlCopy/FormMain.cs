@@ -115,22 +115,22 @@ namespace dotSqlCopy
 						// Closing brackets are doubled so a schema or table name containing ']' stays
 						// inside the [..] quoting of the DROP, SELECT, OBJECT_ID and bulk copy text.
 						string quotedName = "[" + ((Table)table).Schema.Replace("]", "]]") + "].[" + ((Table)table).Name.Replace("]", "]]") + "]";
-						SqlCommand srcCommand = new SqlCommand(dropTable.Replace("#TABLE#", quotedName));
-						srcCommand.Parameters.AddWithValue("@tableName", quotedName);
-						srcCommand.Connection = destconn;
-						srcCommand.CommandType = CommandType.Text;
-						srcCommand.ExecuteNonQuery();
+						SqlCommand dropCommand = new SqlCommand(dropTable.Replace("#TABLE#", quotedName));
+						dropCommand.Parameters.AddWithValue("@tableName", quotedName);
+						dropCommand.Connection = destconn;
+						dropCommand.CommandType = CommandType.Text;
+						dropCommand.ExecuteNonQuery();
 						// The table is dropped and then recreated from the source script before any
 						// rows arrive, so existing destination rows are always discarded, never
 						// merged.
 						mydbdest.ExecuteNonQuery(script);
 					
 					
-						SqlCommand scham2 = new SqlCommand(string.Format("select * from {0}", quotedName));
-						scham2.Connection = srcconn;
-						scham2.CommandType = CommandType.Text;
+						SqlCommand selectCommand = new SqlCommand(string.Format("select * from {0}", quotedName));
+						selectCommand.Connection = srcconn;
+						selectCommand.CommandType = CommandType.Text;
 					
-						SqlDataReader reader = scham2.ExecuteReader();
+						SqlDataReader reader = selectCommand.ExecuteReader();
 					
 					
 						// With both values at 500, rows are sent in batches of 500 and the progress
