@@ -579,7 +579,7 @@ namespace copytables
 				// is still copying. With nothing ticked the loop is skipped and only the end message
 				// shows.
 				progressBar1.Maximum=checkedListBoxTables.CheckedItems.Count;
-				foreach(Object tbi in checkedListBoxTables.CheckedItems)
+				foreach(Table tbi in checkedListBoxTables.CheckedItems)
 				{
 					progressBar1.Increment(1);
 					progressBar1.Update();
@@ -588,7 +588,7 @@ namespace copytables
 					string tbinfo = tbi.ToString();
 					// The table is found by its name and schema in the source database, and its script
 					// from DBObject is run on the destination through SMO before any rows are copied.
-					dbobj = new DBObject(mydbsrc.Tables[((Table)tbi).Name, ((Table)tbi).Schema]);
+					dbobj = new DBObject(mydbsrc.Tables[tbi.Name, tbi.Schema]);
 					dbobj.GenerateScript();
 					CreerTableSQL = dbobj.Definition;
 					success=true;
@@ -597,7 +597,7 @@ namespace copytables
 					{		
 						// Brackets the schema and the name and doubles any closing bracket inside them,
 						// so "a]b" in dbo becomes "[dbo].[a]]b]" and is read as one identifier.
-						string nomTable = "[" + ((Table)tbi).Schema.Replace("]", "]]") + "].[" + ((Table)tbi).Name.Replace("]", "]]") + "]";
+						string nomTable = "[" + tbi.Schema.Replace("]", "]]") + "].[" + tbi.Name.Replace("]", "]]") + "]";
 
 						//effacer la table destination si elle existe
 						SqlCommand syscmd = new SqlCommand(SupprimerTableSQL.Replace("#TABLE#",nomTable));

@@ -94,7 +94,7 @@ namespace dotSqlCopy
 				// message appears.
 				progressBar1.Maximum = checkedListBoxTables.CheckedItems.Count;
 			
-				foreach (var table in checkedListBoxTables.CheckedItems)
+				foreach (Table table in checkedListBoxTables.CheckedItems)
 				{
 					// The bar moves before the table is copied, so it reaches its maximum at the start
 					// of the last table, not at its end.
@@ -104,7 +104,7 @@ namespace dotSqlCopy
 					success = false;
 					string s = table.ToString();
 				
-					o = new DBObject(mydbsrc.Tables[((Table)table).Name, ((Table)table).Schema]);
+					o = new DBObject(mydbsrc.Tables[table.Name, table.Schema]);
 					o.GenerateScript();
 				
 					script = o.Definition;
@@ -114,7 +114,7 @@ namespace dotSqlCopy
 					{
 						// Closing brackets are doubled so a schema or table name containing ']' stays
 						// inside the [..] quoting of the DROP, SELECT, OBJECT_ID and bulk copy text.
-						string quotedName = "[" + ((Table)table).Schema.Replace("]", "]]") + "].[" + ((Table)table).Name.Replace("]", "]]") + "]";
+						string quotedName = "[" + table.Schema.Replace("]", "]]") + "].[" + table.Name.Replace("]", "]]") + "]";
 						SqlCommand dropCommand = new SqlCommand(dropTable.Replace("#TABLE#", quotedName));
 						dropCommand.Parameters.AddWithValue("@tableName", quotedName);
 						dropCommand.Connection = destconn;
