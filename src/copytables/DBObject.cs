@@ -207,7 +207,6 @@ namespace copytables
 				{
 					String line;
 					string lifilter;
-					int seq = 0;
 
 					while ((line = reader.ReadLine()) != null)
 					{
@@ -215,10 +214,8 @@ namespace copytables
 						// hold only non-empty lines.
 						if (line.Trim().Length > 0)
 						{
-							seq++;
-							// Only argument {1} is used, so seq never appears in the output; each
-							// entry is the line plus CRLF.
-							lifilter = String.Format("{1}\r\n", seq, line);
+							// Each entry is the line plus CRLF.
+							lifilter = line + "\r\n";
 							this._objectDef += lifilter;
 							this._arrayDef.Add(lifilter);
 						}

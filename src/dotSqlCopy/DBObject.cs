@@ -131,17 +131,13 @@ namespace dotSqlCopy
 
                 using (StreamReader sr = new StreamReader(outFile))
                 {
-                    int i = 0;
-
                     while ((str = sr.ReadLine()) != null)
                     {
-                        // Blank lines are skipped, so the line count only covers lines with text.
+                        // Blank lines are skipped, so the script holds only lines with text.
                         if (str.Trim().Length > 0)
                         {
-                            i++;
-                            // Only argument 1 is used, so the counter is not printed; a line
-                            // "CREATE TABLE t" becomes "CREATE TABLE t\r\n".
-                            string s = string.Format("{1}\r\n", i, str);
+                            // A line "CREATE TABLE t" becomes "CREATE TABLE t\r\n".
+                            string s = str + "\r\n";
                             _objectDef += s;
 
                             _arrayDef.Add(s);
