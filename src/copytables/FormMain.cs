@@ -567,7 +567,6 @@ namespace copytables
 				buttonGo.Enabled = false;
 				destconn.Open();
 		
-				bool success=false;
 				// DROP TABLE cannot take a parameter, so #TABLE# is swapped for the bracketed name,
 				// while the existence test gets the same name through @nomTable.
 				string SupprimerTableSQL ="IF  EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(@nomTable) AND type in (N'U')) DROP TABLE #TABLE#";
@@ -584,47 +583,42 @@ namespace copytables
 					progressBar1.Increment(1);
 					progressBar1.Update();
 				
-					success=false;
 					string tbinfo = tbi.ToString();
 					// The table is found by its name and schema in the source database, and its script
 					// from DBObject is run on the destination through SMO before any rows are copied.
 					dbobj = new DBObject(mydbsrc.Tables[tbi.Name, tbi.Schema]);
 					dbobj.GenerateScript();
 					CreerTableSQL = dbobj.Definition;
-					success=true;
 
-					if (success)
-					{		
-						// Brackets the schema and the name and doubles any closing bracket inside them,
-						// so "a]b" in dbo becomes "[dbo].[a]]b]" and is read as one identifier.
-						string nomTable = "[" + tbi.Schema.Replace("]", "]]") + "].[" + tbi.Name.Replace("]", "]]") + "]";
+					// Brackets the schema and the name and doubles any closing bracket inside them,
+					// so "a]b" in dbo becomes "[dbo].[a]]b]" and is read as one identifier.
+					string nomTable = "[" + tbi.Schema.Replace("]", "]]") + "].[" + tbi.Name.Replace("]", "]]") + "]";
 
-						//effacer la table destination si elle existe
-						SqlCommand syscmd = new SqlCommand(SupprimerTableSQL.Replace("#TABLE#",nomTable));
-						syscmd.Parameters.AddWithValue("@nomTable", nomTable);
-						syscmd.Connection = destconn;
-						syscmd.CommandType=System.Data.CommandType.Text;
-						syscmd.ExecuteNonQuery();
+					//effacer la table destination si elle existe
+					SqlCommand syscmd = new SqlCommand(SupprimerTableSQL.Replace("#TABLE#",nomTable));
+					syscmd.Parameters.AddWithValue("@nomTable", nomTable);
+					syscmd.Connection = destconn;
+					syscmd.CommandType=System.Data.CommandType.Text;
+					syscmd.ExecuteNonQuery();
 				
-						//creer la table destination
-						mydbdest.ExecuteNonQuery(CreerTableSQL);
+					//creer la table destination
+					mydbdest.ExecuteNonQuery(CreerTableSQL);
 				
-						SqlCommand myCommand = new SqlCommand(string.Format("select * from {0}",nomTable));
-						myCommand.Connection = sourceconn;
-						myCommand.CommandType=System.Data.CommandType.Text;
+					SqlCommand myCommand = new SqlCommand(string.Format("select * from {0}",nomTable));
+					myCommand.Connection = sourceconn;
+					myCommand.CommandType=System.Data.CommandType.Text;
 					
-						SqlDataReader reader = myCommand.ExecuteReader();
-						// Rows are sent in batches of 500, and SqlRowsCopied fires every 500 rows;
-						// that handler writes only to the console, not to the log box.
-						sbc.BatchSize = BATCH_SIZE;
-						sbc.DestinationTableName = nomTable;
-						sbc.NotifyAfter = BATCH_NOTIFY;
-						sbc.WriteToServer(reader);
-						reader.Close();
+					SqlDataReader reader = myCommand.ExecuteReader();
+					// Rows are sent in batches of 500, and SqlRowsCopied fires every 500 rows;
+					// that handler writes only to the console, not to the log box.
+					sbc.BatchSize = BATCH_SIZE;
+					sbc.DestinationTableName = nomTable;
+					sbc.NotifyAfter = BATCH_NOTIFY;
+					sbc.WriteToServer(reader);
+					reader.Close();
 				
-						richTextBoxLogs.Text = richTextBoxLogs.Text + "Table '" + tbinfo + "' copiée.\r\n";
-						Application.DoEvents();
-					}
+					richTextBoxLogs.Text = richTextBoxLogs.Text + "Table '" + tbinfo + "' copiée.\r\n";
+					Application.DoEvents();
 				}
 			}
 			finally

@@ -78,8 +78,6 @@ namespace dotSqlCopy
 				buttonGo.Enabled = false;
 				destconn.Open();
 			
-				bool success=false;
-			
 				// The drop runs only when OBJECT_ID finds a user table (type U) under that name, so a
 				// first copy into an empty destination does not fail here. The lookup, the SELECT and
 				// the bulk copy all name the table with its schema.
@@ -101,50 +99,45 @@ namespace dotSqlCopy
 					progressBar1.Increment(1);
 					progressBar1.Update();
 				
-					success = false;
 					string s = table.ToString();
 				
 					o = new DBObject(mydbsrc.Tables[table.Name, table.Schema]);
 					o.GenerateScript();
 				
 					script = o.Definition;
-					success=true;
 				
-					if (success)	
-					{
-						// Closing brackets are doubled so a schema or table name containing ']' stays
-						// inside the [..] quoting of the DROP, SELECT, OBJECT_ID and bulk copy text.
-						string quotedName = "[" + table.Schema.Replace("]", "]]") + "].[" + table.Name.Replace("]", "]]") + "]";
-						SqlCommand dropCommand = new SqlCommand(dropTable.Replace("#TABLE#", quotedName));
-						dropCommand.Parameters.AddWithValue("@tableName", quotedName);
-						dropCommand.Connection = destconn;
-						dropCommand.CommandType = CommandType.Text;
-						dropCommand.ExecuteNonQuery();
-						// The table is dropped and then recreated from the source script before any
-						// rows arrive, so existing destination rows are always discarded, never
-						// merged.
-						mydbdest.ExecuteNonQuery(script);
+					// Closing brackets are doubled so a schema or table name containing ']' stays
+					// inside the [..] quoting of the DROP, SELECT, OBJECT_ID and bulk copy text.
+					string quotedName = "[" + table.Schema.Replace("]", "]]") + "].[" + table.Name.Replace("]", "]]") + "]";
+					SqlCommand dropCommand = new SqlCommand(dropTable.Replace("#TABLE#", quotedName));
+					dropCommand.Parameters.AddWithValue("@tableName", quotedName);
+					dropCommand.Connection = destconn;
+					dropCommand.CommandType = CommandType.Text;
+					dropCommand.ExecuteNonQuery();
+					// The table is dropped and then recreated from the source script before any
+					// rows arrive, so existing destination rows are always discarded, never
+					// merged.
+					mydbdest.ExecuteNonQuery(script);
 					
 					
-						SqlCommand selectCommand = new SqlCommand(string.Format("select * from {0}", quotedName));
-						selectCommand.Connection = srcconn;
-						selectCommand.CommandType = CommandType.Text;
+					SqlCommand selectCommand = new SqlCommand(string.Format("select * from {0}", quotedName));
+					selectCommand.Connection = srcconn;
+					selectCommand.CommandType = CommandType.Text;
 					
-						SqlDataReader reader = selectCommand.ExecuteReader();
+					SqlDataReader reader = selectCommand.ExecuteReader();
 					
 					
-						// With both values at 500, rows are sent in batches of 500 and the progress
-						// event fires every 500 rows; for example 1,250 rows give two notifications,
-						// at 500 and 1,000.
-						bulkCopy.BatchSize = BatchSize;
-						bulkCopy.DestinationTableName = quotedName;
-						bulkCopy.NotifyAfter = NotifyAfter;
-						bulkCopy.WriteToServer(reader);
+					// With both values at 500, rows are sent in batches of 500 and the progress
+					// event fires every 500 rows; for example 1,250 rows give two notifications,
+					// at 500 and 1,000.
+					bulkCopy.BatchSize = BatchSize;
+					bulkCopy.DestinationTableName = quotedName;
+					bulkCopy.NotifyAfter = NotifyAfter;
+					bulkCopy.WriteToServer(reader);
 					
-						reader.Close();
-						richTextBoxLogs.Text += "Table '" + s + "' copiée.\r\n";
-						Application.DoEvents();
-					}
+					reader.Close();
+					richTextBoxLogs.Text += "Table '" + s + "' copiée.\r\n";
+					Application.DoEvents();
 				
 				}
 			}
